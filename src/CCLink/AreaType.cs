@@ -1,0 +1,13 @@
+namespace Garretor.Comms.Accessors
+{
+    public enum AreaType
+    {
+        B,
+
+        W,
+
+        ZR,
+
+        SB
+    }
+}
