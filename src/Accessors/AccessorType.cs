@@ -1,0 +1,9 @@
+namespace Garretor.Comms.Accessors
+{
+    public enum AccessorType
+    {
+        Read,
+
+        Write
+    }
+}

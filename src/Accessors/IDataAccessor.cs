@@ -1,0 +1,6 @@
+namespace Garretor.Comms.Accessors
+{
+    public interface IDataAccessor<TAddress, TValue> : IClassificationAccessor<TAddress, TValue>
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garretor.Comms.Accessors
+{
+    public interface ISignalAccessor<TAddress> : IClassificationAccessor<TAddress, bool>
+    {
+        ExecuteResult<bool[]> ReadBools(TAddress address, int count);
+    }
+}
