@@ -9,34 +9,16 @@ namespace Garretor.Comms.Accessors
             Value = value;
         }
 
-        public static implicit operator RegisterAddress(int value)
-        {
-            return new RegisterAddress(value);
-        }
+        public static implicit operator RegisterAddress(int value) => new RegisterAddress(value);
 
-        public static bool operator ==(RegisterAddress left, RegisterAddress right)
-        {
-            return left.Value == right.Value;
-        }
+        public static bool operator ==(RegisterAddress left, RegisterAddress right) => left.Value == right.Value;
 
-        public static bool operator !=(RegisterAddress left, RegisterAddress right)
-        {
-            return !(left == right);
-        }
+        public static bool operator !=(RegisterAddress left, RegisterAddress right) => left.Value != right.Value;
 
-        public override bool Equals(object obj)
-        {
-            return obj is RegisterAddress address && this == address;
-        }
+        public override bool Equals(object obj) => obj is RegisterAddress address && Value == address.Value;
 
-        public override int GetHashCode()
-        {
-            return Value.GetHashCode();
-        }
+        public override int GetHashCode() => Value;
 
-        public override string ToString()
-        {
-            return $"0x{Value:X}";
-        }
+        public override string ToString() => $"0x{Value:X}";
     }
 }

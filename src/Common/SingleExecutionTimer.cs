@@ -2,9 +2,6 @@ using System.Timers;
 
 namespace Garretor
 {
-    /// <summary>
-    /// 单次执行定时器：上一次Elapsed处理完成后才开始下一次计时
-    /// </summary>
     public class SingleExecutionTimer : ISingleExecutionTimer
     {
         public event ElapsedEventHandler Elapsed;
@@ -12,16 +9,10 @@ namespace Garretor
         public bool Enabled
         {
             get => _enabled;
-            set
-            {
-                _enabled = value;
-                _timer.Enabled = value;
-            }
+            set => _timer.Enabled = _enabled = value;
         }
 
         private readonly Timer _timer;
-
-        private readonly object _lock = new object();
 
         private volatile bool _enabled;
 
@@ -33,15 +24,12 @@ namespace Garretor
 
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            lock (_lock)
+            lock (_timer)
             {
                 Elapsed?.Invoke(this, e);
             }
 
-            if (_enabled)
-            {
-                _timer.Start();
-            }
+            _timer.Enabled = _enabled;
         }
 
         public void Dispose()
