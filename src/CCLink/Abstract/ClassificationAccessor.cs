@@ -28,14 +28,14 @@ namespace Garretor.Comms.Accessors
 
         protected ExecuteResult HandleWriteResult<TInput>(TCCLinkResult ccLinkResult, CCLinkAddress address, TInput input, bool ifWriteAccessRecord)
         {
-            HandleResult<TInput>(ccLinkResult, address, input, ifWriteAccessRecord, AccessorType.Write);
+            HandleResult(ccLinkResult, address, input, ifWriteAccessRecord, AccessorType.Write);
 
             return new ExecuteResult(ccLinkResult.IsError() ? ExecuteCode.Failure : ExecuteCode.Successded);
         }
 
         protected ExecuteResult<TResult> HandleReadResult<TResult>(TCCLinkResult ccLinkResult, CCLinkAddress address, TResult result, bool ifWriteAccessRecord)
         {
-            HandleResult<TResult>(ccLinkResult, address, result, ifWriteAccessRecord, AccessorType.Read);
+            HandleResult(ccLinkResult, address, result, ifWriteAccessRecord, AccessorType.Read);
 
             return new ExecuteResult<TResult>(ccLinkResult.IsError() ? ExecuteCode.Failure : ExecuteCode.Successded,
                 result);
